@@ -81,6 +81,22 @@ public class OBMENOAdsManager : OBMENOReadXML
 		if(DateTime.Now.Subtract (adShownTime).TotalSeconds < AdIDs.AdDelayTime) // if the ad delay has not passed return
 			return;
 
+		AdNetwork.ShowInterstitial (AdIDs.Admob_ID);
+		adShownTime = DateTime.Now;
+	}
+
+	#endregion
+
+	#region Menu Ad
+
+	public void LoadMarketURL ()
+	{
+		Application.OpenURL (AdIDs.GameUrl);
+	}
+
+	public void CloseMenuAd ()
+	{
+		ShowAd (GameState.MENU);
 	}
 
 	#endregion

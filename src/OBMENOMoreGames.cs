@@ -169,6 +169,7 @@ public class OBMENOMoreGames : MonoBehaviour
 					// Setting this makes the next Back press close the exit page instead of
 					// opening it again.
 					showExitView = true;
+					IsExitShowing = true;
 				}
 				else
 					Application.Quit();
@@ -193,6 +194,7 @@ public class OBMENOMoreGames : MonoBehaviour
 	public void ShowMoreGames()
 	{
 		showWebView = true;
+		IsMoreGamesShowing = true;
 		AndroidCallStatic();
 	}
 }

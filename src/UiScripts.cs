@@ -479,8 +479,8 @@ public class UiScripts : MonoBehaviour
 	}
 	/// <summary>
 	/// The button's object name, "0" through "9", chooses the level. Any other name keeps the
-	/// previous Level_, and that level's glow is lit again. Level_ stays in this object and is not
-	/// written to PlayerPrefs here.
+	/// previous Level_, and that level's glow is lit again. Level_ is written to PlayerPrefs "Level",
+	/// the level that playButton's race loads.
 	/// </summary>
 	public void selected(GameObject gob)
 	{
@@ -521,6 +521,7 @@ public class UiScripts : MonoBehaviour
 			Level_=9;
 		}
 		AllHighlitedLevelsglow[Level_].SetActive(true);
+		PlayerPrefs.SetInt("Level",Level_);
 		print(Level_);
 
 	}
