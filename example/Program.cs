@@ -32,7 +32,7 @@ public static class Program
 		case "call":
 			// call COMPONENT.METHOD [ARG], as a button or another script would
 			string[] names = words [1].Split ('.');
-			MonoBehaviour script = Engine.Objects ().Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<MonoBehaviour> ()).FirstOrDefault (b => b.GetType ().Name == names [0]);
+			MonoBehaviour script = Engine.Live<MonoBehaviour> ().FirstOrDefault (b => b.GetType ().Name == names [0]);
 			if (script == null)
 				throw new ArgumentException ("no live component " + names [0]);
 			MethodInfo method = Engine.Method (script.GetType (), names [1], words.Length - 2);

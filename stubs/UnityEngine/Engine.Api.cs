@@ -95,7 +95,7 @@ namespace UnityEngine
 		public static bool Raycast (Ray ray, out RaycastHit hit)
 		{
 			hit = new RaycastHit {
-				collider = Engine.Objects ().Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<BoxCollider> ()).FirstOrDefault (b => b.enabled
+				collider = Engine.Live<BoxCollider> ().FirstOrDefault (b => b.enabled
 					&& Math.Abs (ray.origin.x - b.center.x) <= b.size.x / 2 && Math.Abs (ray.origin.y - b.center.y) <= b.size.y / 2)
 			};
 			return hit.collider != null;

@@ -49,6 +49,14 @@ namespace UnityEngine
 			return roots.Where (r => r.alive).SelectMany (Tree).ToList ();
 		}
 
+		/// <summary>
+		/// The components of that type on the active objects of the scene.
+		/// </summary>
+		public static IEnumerable<T> Live<T> ()
+		{
+			return Objects ().Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<T> ());
+		}
+
 		static IEnumerable<GameObject> Tree (GameObject o)
 		{
 			return new[] { o }.Concat (o.children.SelectMany (Tree));
@@ -113,7 +121,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Frame ()
 		{
-			List<MonoBehaviour> live = Objects ().Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<MonoBehaviour> ()).ToList ();
+			List<MonoBehaviour> live = Live<MonoBehaviour> ().ToList ();
 			foreach (MonoBehaviour behaviour in live.Where (b => b.enabled && !b.started)) {
 				behaviour.started = true;
 				Call (behaviour, "Start");

@@ -32,7 +32,7 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T> () where T : Object
 		{
-			return Engine.Objects ().Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<T> ()).FirstOrDefault ();
+			return Engine.Live<T> ().FirstOrDefault ();
 		}
 
 		public static void DontDestroyOnLoad (Object target)
