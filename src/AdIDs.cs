@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class AdIDs : MonoBehaviour
 {
-	#region Map's Clef Keys
+	#region Config Keys
 
 	//Ad IDs
 	public const string ADMOB				= "AdmobID";

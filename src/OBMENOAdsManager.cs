@@ -34,7 +34,7 @@ public class OBMENOAdsManager : OBMENOReadXML
 
 	#endregion
 
-	#region  Instance Crreation and Other unity Events
+	#region  Instance Creation and Other unity Events
 
 	void Awake()
 	{
