@@ -123,6 +123,8 @@ public class OBMENOMoreGames : MonoBehaviour
 		MonoBehaviour.print("---unityhidewebview---");
 		IsMoreGamesShowing = false;
 		IsExitShowing = false;
+		showWebView = false;
+		showExitView = false;
 	}
 	
 	void unityhideGplus(string str)

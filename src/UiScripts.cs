@@ -32,11 +32,12 @@ public class UiScripts : MonoBehaviour
 		// A fresh entry (FromGame 0, the default when the key was never written) resets the menu.
 		// A return from a race (FromGame 1) clears the flag and reopens track selection directly.
 		if (PlayerPrefs.GetInt("FromGame") == 0) {
-			// Music and Sound are forced back to on at every fresh entry, so toggles from the
-			// settings screen only last until this runs again. ClaimButtonAll also calls Start,
-			// which triggers this reset.
-			PlayerPrefs.SetInt ("Music", 1);
-			PlayerPrefs.SetInt ("Sound", 1);
+			// Music and Sound are on until the player switches them off, and the settings
+			// switches are set from the saved values.
+			PlayerPrefs.SetInt ("Music", PlayerPrefs.GetInt ("Music", 1));
+			PlayerPrefs.SetInt ("Sound", PlayerPrefs.GetInt ("Sound", 1));
+			if (PlayerPrefs.GetInt ("Music") == 0) RightMusic ();
+			if (PlayerPrefs.GetInt ("Sound") == 0) RightSound ();
 			Time.timeScale = 1;
 			Mainmenu_.SetActive (true);
 			CarSelection_.SetActive (false);
@@ -45,11 +46,12 @@ public class UiScripts : MonoBehaviour
 				Cars [i].SetActive (false);
 			}
 			
-			// Car 0 is the one always shown first. Num is not reset here, so it keeps whatever
-			// value Left and Right last gave it.
+			// Car 0 is the one always shown first, and Num goes back to it.
 			Cars [0].SetActive (true);
+			Num = 0;
 			
 			CarSelectionLeft.SetActive (false);
+			CarSelectionRight.SetActive (true);
 			BuyButton.SetActive (false);
 
 			// The MainMenu component on the main camera is enabled on every screen except track
@@ -529,8 +531,8 @@ public class UiScripts : MonoBehaviour
 
 
 	/// <summary>
-	/// Entering track selection always resets the saved Level to 0 and lights the first level's
-	/// glow, whatever was chosen before.
+	/// Entering track selection always resets the saved Level to 0 and lights only the first
+	/// level's glow, whatever was chosen before.
 	/// </summary>
 	public void SelectTrack()
 	{
@@ -540,6 +542,10 @@ public class UiScripts : MonoBehaviour
 		trackselection.SetActive(true);
 		GameObject.FindGameObjectWithTag("MainCamera").GetComponent<MainMenu> ().enabled = false;
 		PlayerPrefs.SetInt("Level",0);
+		for(int i=0;i<AllHighlitedLevelsglow.Length;i++)
+		{
+			AllHighlitedLevelsglow[i].SetActive(false);
+		}
 		AllHighlitedLevelsglow[0].SetActive(true);
 		print("Selecttrack");
 	}
@@ -904,8 +910,8 @@ public class UiScripts : MonoBehaviour
 		}
 		// Daily_Reward must sit on this object, and its panel is closed before Start runs again.
 		GetComponent<Daily_Reward> ().DailyReward_ui.SetActive (false);
-		// Start is called again by hand to rebuild the menu. On a fresh entry this also resets
-		// Music, Sound and the shown car.
+		// Start is called again by hand to rebuild the menu. On a fresh entry this also brings
+		// back the first car.
 		Start ();
 	}
 	#endregion

@@ -22,7 +22,7 @@ public class MenuTests
 		PlayerPrefs.SetInt ("L2Star", 2);
 		Engine.Run (12.1f);
 		UiScripts ui = UiScripts.uiscripts_ref;
-		Assert.Equal (1, PlayerPrefs.GetInt ("Music"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("Music"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Sound"));
 		Assert.True (ui.Mainmenu_.activeSelf && !ui.CarSelection_.activeSelf && !ui.CarSelectionLeft.activeSelf);
 		Assert.Equal (Only (12, 0), Shown (ui.Cars));
